@@ -517,9 +517,9 @@ public class Controller : MonoBehaviour
 			}
 			Spawn.active = false;
 		}
-		// This runs after the menu branches and overrides them, so having chemicals re-enables the
-		// spawner even when rent is due. Order matters here.
-		if (chemia > 0)
+		// This runs after the menu branches: having chemicals re-enables the spawner, but not while
+		// the rent of a box that is not owned is due.
+		if (chemia > 0 && !(thisArenda && BoxMy == 0))
 		{
 			Spawn.active = true;
 		}
