@@ -69,7 +69,7 @@ public static class Garage
 		spawner.Client2 = Car("Car2", water, foam, exit, controller.Jostick);
 		spawner.Client3 = Car("Car3", water, foam, exit, controller.Jostick);
 		spawner.Client4 = Car("Car4", water, foam, exit, controller.Jostick);
-		spawner.timerSpawn = 1f;
+		spawner.timerSpawn = 0.5f;
 		spawner.timerValue = 30f;
 		spawner.y = 0.5f;
 
