@@ -343,7 +343,7 @@ public class GarageTests
 	[Fact]
 	public void RoadAndGarageViewsSwitchCameras()
 	{
-		Assert.Contains("texture [gold] width 40\nlabel 100", Garage.Do("show"));
+		Assert.Contains("label Репутация гаража: 0\ntexture [gold] width 40\nlabel 100", Garage.Do("show"));
 		Garage.Do("click Пробег");
 		Assert.True(Active("RoadCamera") && !Active("GarageCamera") && !Active("StenaAction"));
 		Garage.Do("click В гараж");
@@ -363,6 +363,9 @@ public class GarageTests
 		Assert.Equal(QualityLevel.Fastest, QualitySettings.currentLevel);
 		Garage.Do("click Назад");
 		Garage.Do("click Назад");
+		Garage.Do("click Играть");
+		Assert.DoesNotContain("box Меню", Garage.Do("show"));
+		Garage.Do("key escape");
 		Garage.Do("click Выход");
 		Assert.True(Application.quitting);
 		Application.quitting = false;

@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Each(m => !m.awoken, m => { m.awoken = true; Send(m, "Awake", null); });
-			Each(m => !m.started, m => { m.started = true; Send(m, "Start", null); });
+			Each(m => m.awoken && !m.started, m => { m.started = true; Send(m, "Start", null); });
 			Each(m => m.started, m => Send(m, "Update", null));
 			Triggers();
 			GUI.screen.Clear();
