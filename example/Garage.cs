@@ -7,6 +7,8 @@ using UnityEngine;
 
 public static class Garage
 {
+	public const string Commands = "commands: wait S, click CAPTION, tap NAME, key NAME, axis H V, drive NAME X Y Z, show, scene, quit";
+
 	/// <summary>Empties the scene before, lays out the garage and runs its first frame.</summary>
 	public static void Load()
 	{
@@ -211,7 +213,7 @@ public static class Garage
 				Application.Quit();
 				return "";
 			default:
-				return "commands: wait S, click CAPTION, tap NAME, key NAME, axis H V, drive NAME X Y Z, show, scene, quit";
+				return Commands;
 		}
 	}
 

@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 
 Garage.Load();
-Console.WriteLine("Garage loaded. Commands: wait S, click CAPTION, tap NAME, key NAME, axis H V, drive NAME X Y Z, show, scene, quit");
+Console.WriteLine("Garage loaded; " + Garage.Commands);
 string line;
 while (!Application.quitting && (line = Console.ReadLine()) != null)
 {
