@@ -393,7 +393,7 @@ public class Controller : MonoBehaviour
 		}
 		timerHomeArenda -= Time.deltaTime;
 		// Once a rent timer reaches zero the rent is marked due and stays due until it is paid in
-		// the check window.
+		// the check window; an owned box owes no rent.
 		if (!(timerHomeArenda > 0f))
 		{
 			thisHome = true;
@@ -401,7 +401,7 @@ public class Controller : MonoBehaviour
 		timerArenda -= Time.deltaTime;
 		if (!(timerArenda > 0f))
 		{
-			thisArenda = true;
+			thisArenda = BoxMy == 0;
 		}
 		if (schet)
 		{
@@ -432,11 +432,10 @@ public class Controller : MonoBehaviour
 		timerParking -= Time.deltaTime;
 		timerPloshadka -= Time.deltaTime;
 		timerClient -= Time.deltaTime;
-		// Unlike the other spots, the parking timer is never reset, so once it expires the parking
-		// dirt is re-enabled every frame.
 		if (!(timerParking > 0f))
 		{
 			ClearOParking.active = true;
+			timerParking = 600f;
 		}
 		if (!(timerPloshadka > 0f))
 		{
@@ -518,8 +517,8 @@ public class Controller : MonoBehaviour
 			Spawn.active = false;
 		}
 		// This runs after the menu branches: having chemicals re-enables the spawner, but not while
-		// the rent of a box that is not owned is due.
-		if (chemia > 0 && !(thisArenda && BoxMy == 0))
+		// the box rent is due.
+		if (chemia > 0 && !thisArenda)
 		{
 			Spawn.active = true;
 		}
@@ -691,8 +690,7 @@ public class Controller : MonoBehaviour
 				}
 				if (HomeMy == 0 && thisHome)
 				{
-					GUI.Label(new Rect(120f, 223f, 350f, 50f), "Стоим. аренды П/П 40000");
-					// The label shows 40000, but 44000 is the amount checked and deducted.
+					GUI.Label(new Rect(120f, 223f, 350f, 50f), "Стоим. аренды П/П 44000");
 					if (Rubl < 44000)
 					{
 						GUI.Button(new Rect(400f, 220f, 200f, 40f), "Нех-ает денег");

@@ -114,7 +114,9 @@ public class GarageTests
 		Garage.Do("click arrow");
 		Garage.Do("click Оплатить");
 		Assert.Equal((10000, 320000f, false), (game.Rubl, game.timerArenda, game.thisArenda));
-		Assert.Contains("button Нех-ает денег", Garage.Do("show"));
+		string screen = Garage.Do("show");
+		Assert.Contains("button Нех-ает денег", screen);
+		Assert.Contains("label Стоим. аренды П/П 44000", screen);
 		Assert.Contains("no button", Garage.Do("click Оплатить"));
 		Assert.True(Active("Spawn"));
 	}
@@ -130,8 +132,10 @@ public class GarageTests
 		}
 		Garage.Do("wait 181");
 		Garage.Do("click menu");
-		Garage.Do("click arrow");
+		Garage.Do("click usd");
+		Garage.Do("click Чеки");
 		string screen = Garage.Do("show");
+		Assert.DoesNotContain("Ворота в паркинг", screen);
 		Assert.Equal(2, screen.Split('\n').Count(l => l == "label Бокс куплен, платить не нужно"));
 		Assert.DoesNotContain("Оплатить", screen);
 		Assert.True(Active("Spawn"));
@@ -200,6 +204,11 @@ public class GarageTests
 		Assert.False(Active("Trash"));
 		Garage.Do("wait 250");
 		Assert.True(Active("Trash"));
+		Garage.Do("wait 351");
+		Garage.Do("tap Parking");
+		Garage.Do("click Выполнить");
+		Garage.Do("wait 1");
+		Assert.False(Active("Parking"));
 	}
 
 	[Fact]
