@@ -13,7 +13,7 @@ public class TriggerEnter : MonoBehaviour {
 		{
 		if(other.tag=="Exit")
 			{
-			Destroy(GameObject.FindGameObjectWithTag("Exit"));
+			Destroy(other.gameObject);
 			Destroy(MySelf);
 			}
 		
