@@ -122,18 +122,18 @@ using UnityEngine;
 	
 	public virtual void OnGUI()
 	{
-		// Window id 0 is shared with ClearObject, so two windows open in the same frame collide.
+		// Each instance opens its window under its own id, so two open windows do not collide.
 		bool value = true;
 		GUI.skin = main;
 		if (message == value)
 		{
-			GUI.Window(0, windowRect, new GUI.WindowFunction(((BayThing) this).WindowFunction), "Покупка");
+			GUI.Window(GetInstanceID(), windowRect, new GUI.WindowFunction(((BayThing) this).WindowFunction), "Покупка");
 		}
 	}
 	
 	public virtual void WindowFunction(int windowID)
 	{
-		if (windowID == 0)
+		if (windowID == GetInstanceID())
 		{
 			// Layout is screen size divided by the divisors, e.g. 1920 / posx 4 gives x = 480. A
 			// divisor of 0 yields infinity, not an exception.

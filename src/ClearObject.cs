@@ -48,13 +48,13 @@ using UnityEngine;
 		GUI.skin = main;
 		if (message == value)
 		{
-			GUI.Window(0, windowRect, new GUI.WindowFunction(((ClearObject) this).WindowFunction), "Работа");
+			GUI.Window(GetInstanceID(), windowRect, new GUI.WindowFunction(((ClearObject) this).WindowFunction), "Работа");
 		}
 	}
 	
 	public virtual void WindowFunction(int windowID)
 	{
-		if (windowID == 0)
+		if (windowID == GetInstanceID())
 		{
 			windowRect = new Rect(screenW / posx, screenH / posy, screenW / widt, screenH / heigh);
 			GUI.Label(new Rect(85, 35, 200, 100), string.Empty + nameS);

@@ -57,15 +57,15 @@ public class bayMesto : MonoBehaviour {
 		GUI.skin = Style;
 		
 		if (mess == true) {
-			// Every instance uses window id 0, and WindowFunction only handles id 0.
-			GUI.Window(0, windowRect, WindowFunction, "Площадь");
+			// Every instance uses its own window id, and WindowFunction only handles that id.
+			GUI.Window(GetInstanceID(), windowRect, WindowFunction, "Площадь");
 			
 		}
 		
 	}
 
 	void WindowFunction (int windowID) {
-		if (windowID == 0)
+		if (windowID == GetInstanceID())
 		{
 			
 			windowRect = new Rect(screenW/posx, screenH/posy, screenW/widt, screenH/heigh);

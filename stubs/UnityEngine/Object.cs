@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not the engine): objects, Destroy and Instantiate.
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -9,6 +10,15 @@ namespace UnityEngine
 		public string name;
 
 		internal static readonly List<Object> destroyed = new List<Object>();
+
+		static readonly ConditionalWeakTable<Object, object> ids = new ConditionalWeakTable<Object, object>();
+		static int lastId;
+
+		/// <summary>A number of this object's own; objects made at run time get negative ones.</summary>
+		public int GetInstanceID()
+		{
+			return (int) ids.GetValue(this, o => --lastId);
+		}
 
 		/// <summary>Carried out at the end of the frame.</summary>
 		public static void Destroy(Object obj)
