@@ -123,9 +123,8 @@ using UnityEngine;
 	public virtual void OnGUI()
 	{
 		// Each instance opens its window under its own id, so two open windows do not collide.
-		bool value = true;
 		GUI.skin = main;
-		if (message == value)
+		if (message)
 		{
 			GUI.Window(GetInstanceID(), windowRect, new GUI.WindowFunction(((BayThing) this).WindowFunction), "Покупка");
 		}

@@ -44,9 +44,8 @@ using UnityEngine;
 	
 	public virtual void OnGUI()
 	{
-		bool value = true;
 		GUI.skin = main;
-		if (message == value)
+		if (message)
 		{
 			GUI.Window(GetInstanceID(), windowRect, new GUI.WindowFunction(((ClearObject) this).WindowFunction), "Работа");
 		}

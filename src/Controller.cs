@@ -340,8 +340,7 @@ public class Controller : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
-		if (bayGO.active == flag)
+		if (bayGO.active)
 		{
 			bayGO.active = false;
 		}
@@ -349,10 +348,9 @@ public class Controller : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// The two banner blocks take turns: only the visible one counts down, and when it expires
 		// it hides itself and shows the other.
-		if (block1.active == flag)
+		if (block1.active)
 		{
 			timerAdmob -= Time.deltaTime;
 		}
@@ -362,7 +360,7 @@ public class Controller : MonoBehaviour
 			block1.active = false;
 			timerAdmob = 60f;
 		}
-		if (block2.active == flag)
+		if (block2.active)
 		{
 			timerAdmob2 -= Time.deltaTime;
 		}
@@ -479,7 +477,6 @@ public class Controller : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = main;
 		GUI.DrawTexture(new Rect(screenW / posx3, screenH / posy3, Procent * 2f + 10f, screenH / heigh3 + 5f), RepT);
 		GUI.DrawTexture(new Rect(screenW / posx5, screenH / posy5, screenW / widt5, screenH / heigh5), Inter1);
@@ -490,7 +487,7 @@ public class Controller : MonoBehaviour
 		{
 			// While the box rent is due, the car spawner is disabled and the arrow opens the
 			// rent-payment view.
-			if (thisArenda == flag)
+			if (thisArenda)
 			{
 				GUI.Label(new Rect(screenW / posx12, screenH / posy12, screenW / widt12, screenH / heigh12), "Ворота в паркинг откроют когда Вы заплатите за аренду!");
 				if (GUI.Button(new Rect(screenW / posx13, screenH / posy13, screenW / widt13, screenH / heigh13), arrowDown))
@@ -522,7 +519,7 @@ public class Controller : MonoBehaviour
 		{
 			Spawn.active = true;
 		}
-		if (menuB == flag)
+		if (menuB)
 		{
 			if (!schet && GUI.Button(new Rect(screenW / posx1, screenH / posy1, screenW / widt1, screenH / heigh1), BayT))
 			{
