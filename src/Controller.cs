@@ -354,7 +354,7 @@ public class Controller : MonoBehaviour
 		{
 			timerAdmob -= Time.deltaTime;
 		}
-		if (!(timerAdmob > 0f))
+		if (timerAdmob <= 0f)
 		{
 			block2.active = true;
 			block1.active = false;
@@ -364,14 +364,14 @@ public class Controller : MonoBehaviour
 		{
 			timerAdmob2 -= Time.deltaTime;
 		}
-		if (!(timerAdmob2 > 0f))
+		if (timerAdmob2 <= 0f)
 		{
 			block1.active = true;
 			block2.active = false;
 			timerAdmob2 = 60f;
 		}
 		timerSave -= Time.deltaTime;
-		if (!(timerSave > 0f))
+		if (timerSave <= 0f)
 		{
 			Save();
 			timerSave = 60f;
@@ -384,7 +384,7 @@ public class Controller : MonoBehaviour
 		}
 		// A purchase sets messbaytimer to 3, so messbay is raised for about three seconds; nothing
 		// shown here clears messbay.
-		if (!(messbaytimer <= 0f))
+		if (messbaytimer > 0f)
 		{
 			messbay = true;
 			messbaytimer -= Time.deltaTime;
@@ -392,12 +392,12 @@ public class Controller : MonoBehaviour
 		timerHomeArenda -= Time.deltaTime;
 		// Once a rent timer reaches zero the rent is marked due and stays due until it is paid in
 		// the check window; an owned box owes no rent.
-		if (!(timerHomeArenda > 0f))
+		if (timerHomeArenda <= 0f)
 		{
 			thisHome = true;
 		}
 		timerArenda -= Time.deltaTime;
-		if (!(timerArenda > 0f))
+		if (timerArenda <= 0f)
 		{
 			thisArenda = BoxMy == 0;
 		}
@@ -413,7 +413,7 @@ public class Controller : MonoBehaviour
 		Procent = Exp / oneProcent;
 		// Only one level can be gained per frame; any surplus Exp carries over, and a larger gain
 		// spreads over the following frames as ExpMax doubles.
-		if (!(Exp < ExpMax))
+		if (Exp >= ExpMax)
 		{
 			LVL++;
 			OY++;
@@ -430,40 +430,40 @@ public class Controller : MonoBehaviour
 		timerParking -= Time.deltaTime;
 		timerPloshadka -= Time.deltaTime;
 		timerClient -= Time.deltaTime;
-		if (!(timerParking > 0f))
+		if (timerParking <= 0f)
 		{
 			ClearOParking.active = true;
 			timerParking = 600f;
 		}
-		if (!(timerPloshadka > 0f))
+		if (timerPloshadka <= 0f)
 		{
 			ClearOPlashadka.active = true;
 			// Respawn periods in seconds; each dirt group reappears on its own cycle, whether or
 			// not it was cleaned.
 			timerPloshadka = 700f;
 		}
-		if (!(timerClient > 0f))
+		if (timerClient <= 0f)
 		{
 			ClearOClient.active = true;
 			timerClient = 320f;
 		}
-		if (!(timerHome > 0f))
+		if (timerHome <= 0f)
 		{
 			ClearOHome.active = true;
 			timerHome = 345f;
 		}
-		if (!(timerMusor > 0f))
+		if (timerMusor <= 0f)
 		{
 			ClearOMusor.active = true;
 			ClearOMusor1.active = true;
 			timerMusor = 250f;
 		}
-		if (!(timerJama > 0f))
+		if (timerJama <= 0f)
 		{
 			ClearOJama.active = true;
 			timerJama = 1230f;
 		}
-		if (!(timerStena > 0f))
+		if (timerStena <= 0f)
 		{
 			ClearOStena.active = true;
 			ClearOStena1.active = true;
