@@ -126,7 +126,7 @@ using UnityEngine;
 		GUI.skin = main;
 		if (message)
 		{
-			GUI.Window(GetInstanceID(), windowRect, new GUI.WindowFunction(((BayThing) this).WindowFunction), "Покупка");
+			GUI.Window(GetInstanceID(), windowRect, WindowFunction, "Покупка");
 		}
 	}
 	

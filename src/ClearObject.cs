@@ -47,7 +47,7 @@ using UnityEngine;
 		GUI.skin = main;
 		if (message)
 		{
-			GUI.Window(GetInstanceID(), windowRect, new GUI.WindowFunction(((ClearObject) this).WindowFunction), "Работа");
+			GUI.Window(GetInstanceID(), windowRect, WindowFunction, "Работа");
 		}
 	}
 	

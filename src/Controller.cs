@@ -323,7 +323,7 @@ public class Controller : MonoBehaviour
 	/// Full-screen window rectangle, taken from Screen when the component is constructed and taken
 	/// again in each WindowFunction call.
 	/// </summary>
-	private Rect windowRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+	private Rect windowRect = new Rect(0f, 0f, Screen.width, Screen.height);
 
 	public virtual void Awake()
 	{
@@ -409,7 +409,7 @@ public class Controller : MonoBehaviour
 		{
 			Jostick.active = true;
 		}
-		oneProcent = ExpMax * 1f / 100f;
+		oneProcent = ExpMax / 100f;
 		Procent = Exp / oneProcent;
 		// Only one level can be gained per frame; any surplus Exp carries over, and a larger gain
 		// spreads over the following frames as ExpMax doubles.
@@ -591,7 +591,7 @@ public class Controller : MonoBehaviour
 		{
 			// Each window refreshes its size from the screen, so a resolution change is applied on
 			// the next frame.
-			windowRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+			windowRect = new Rect(0f, 0f, Screen.width, Screen.height);
 			if (GUI.Button(new Rect(200f, 50f, 100f, 50f), "Чеки"))
 			{
 				check = true;
@@ -711,7 +711,7 @@ public class Controller : MonoBehaviour
 		}
 		if (windowID == 1)
 		{
-			windowRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+			windowRect = new Rect(0f, 0f, Screen.width, Screen.height);
 			GUI.Label(new Rect(120f, 123f, 350f, 50f), "Скоро будет доступно...");
 			if (GUI.Button(new Rect(650f, 50f, 100f, 50f), "Выход"))
 			{

@@ -18,11 +18,11 @@ public class bord : MonoBehaviour
 		cam = GameObject.FindGameObjectWithTag("MainCamera").camera;
 		if (type == 1)
 		{
-			base.transform.position = cam.ScreenToWorldPoint(new Vector3(0f, 0f, 8f));
+			transform.position = cam.ScreenToWorldPoint(new Vector3(0f, 0f, 8f));
 		}
 		else if (type == 2)
 		{
-			base.transform.position = cam.ScreenToWorldPoint(new Vector3((float)Screen.width, 0f, 8f));
+			transform.position = cam.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 8f));
 		}
 	}
 }
