@@ -315,7 +315,7 @@ public class Controller : MonoBehaviour
 
 	public GameObject block2;
 
-	private string cheS = "/";
+	private string expSeparator = "/";
 
 	public GUISkin main;
 
@@ -482,7 +482,7 @@ public class Controller : MonoBehaviour
 		GUI.DrawTexture(new Rect(screenW / posx5, screenH / posy5, screenW / widt5, screenH / heigh5), Inter1);
 		GUI.Label(new Rect(screenW / posx4, screenH / posy4, screenW / widt4, screenH / heigh4), string.Empty + LVL);
 		GUI.Label(new Rect(screenW / posx2, screenH / posy2, screenW / widt2, screenH / heigh2), string.Empty + OY);
-		GUI.Label(new Rect(screenW / posx6, screenH / posy6, screenW / widt6, screenH / heigh6), string.Empty + Exp + cheS + ExpMax);
+		GUI.Label(new Rect(screenW / posx6, screenH / posy6, screenW / widt6, screenH / heigh6), string.Empty + Exp + expSeparator + ExpMax);
 		if (menuB)
 		{
 			// While the box rent is due, the car spawner is disabled and the arrow opens the
